@@ -9,7 +9,7 @@ using Xunit;
 namespace DRADEREX.UICommon.Tests
 {
 	/// <summary>
-	/// One test a job of the library, each through its classes as a program uses them.
+	/// One test for each feature of the library, each through its classes as a program uses them.
 	/// </summary>
 	public class UICommonTests
 	{
